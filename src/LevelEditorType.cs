@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of change reported by the level editor.
+/// </summary>
+public enum LevelEditorType
+{
+	LayoutChanged, ParameterChanged
+}
