@@ -1,5 +1,3 @@
-using VelviNia.Serialize;
-
 namespace VelviNia.AgeInfo
 {
     /// <summary>
@@ -15,10 +13,10 @@ namespace VelviNia.AgeInfo
         {
         }
 
-        [VelviNia.Serialize.JsonSerializable("CountryCode", null)]
+        [JsonSerializable("CountryCode", null)]
         public string CountryCode { get; set; }
 
-        [VelviNia.Serialize.JsonSerializable("AgeThreshold", null)]
+        [JsonSerializable("AgeThreshold", null)]
         public int AgeThreshold { get; set; }
     }
 }

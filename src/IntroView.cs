@@ -1,0 +1,6 @@
+/// <summary>
+/// The first screen after boot.
+/// </summary>
+public class IntroView : UIView
+{
+}

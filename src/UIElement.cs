@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the game's widgets.
+/// </summary>
+public class UIElement : MonoBehaviour
+{
+}

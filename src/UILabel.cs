@@ -1,0 +1,4 @@
+public class UILabel : UIElement
+{
+    public string text;
+}

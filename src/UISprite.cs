@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UISprite : UIElement
+{
+    public Color Color { get; set; }
+}
