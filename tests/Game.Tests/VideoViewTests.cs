@@ -61,6 +61,8 @@ namespace Game.Tests
         {
             SaveAdList(-1, Ad("a"), Ad("b"));
             StartTests.RunHost();
+            // The downloads run in the background: on a busy machine they may outlast the host's frames.
+            RunFramesUntil(() => Directory.Exists(CrossPromotionCacher.CachePath) && Directory.GetFiles(CrossPromotionCacher.CachePath).Length == 4);
             var cached = Directory.GetFiles(CrossPromotionCacher.CachePath).Select(File.ReadAllBytes).ToList();
             Assert.Equal(4, cached.Count);
             Assert.Contains(cached, bytes => bytes.SequenceEqual(new byte[] { 1, 2, 3, 8 }));
