@@ -36,7 +36,7 @@ public class LoyaltyPackSpecialOfferView : SpecialOfferView
 		contentDescriptionLabel.fontStyle = contentDescriptionFontStyle;
 
 		oldPriceText.transform.SetParent(priceTagABTestContainer, false);
-		oldPriceTag.transform.localPosition = Vector3.zero;
+		oldPriceText.transform.localPosition = Vector3.zero;
 	}
 
 	protected override void SetupABTestDescription()

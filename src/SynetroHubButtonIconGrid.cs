@@ -35,7 +35,7 @@ public class SynetroHubButtonIconGrid : MonoBehaviour
 
             if (iconResource == null)
             {
-                return;
+                continue;
             }
         
             GameObject gameObject = Instantiate(iconPrefab);

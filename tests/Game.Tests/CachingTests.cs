@@ -35,6 +35,10 @@ namespace Game.Tests
             Assert.True(Cacher.IsCrossPromotionCachedForOrientation(ads[2], ScreenOrientation.LandscapeRight));
             Assert.True(Cacher.IsCrossPromotionCachedForOrientation(ads[0], ScreenOrientation.LandscapeLeft));
             Assert.False(Cacher.IsCrossPromotionCachedForOrientation(ads[1], ScreenOrientation.LandscapeLeft));
+
+            Screen.orientation = ScreenOrientation.LandscapeRight;
+            CacheAndWait(ads, 1);
+            Assert.True(Cacher.IsCrossPromotionCached(ads[1]));
         }
 
         [Fact]
@@ -76,6 +80,7 @@ namespace Game.Tests
         [Fact]
         public void CacheQueriesAnswerFromTheFilesOnDisk()
         {
+            Assert.Equal(0, Cacher.GetTotalCacheSize());
             var ads = new List<CrossPromotionAd> { Ad("a"), Ad("b") };
             CacheAndWait(ads, 0);
             var video = ads[0].Video.Portrait.Url;
@@ -94,6 +99,9 @@ namespace Game.Tests
             Assert.Null(Cacher.GetVideoLocalPath(video));
             Assert.True(Cacher.IsCrossPromotionCached(ads[1]));
             Assert.Equal(8, Cacher.GetTotalCacheSize());
+            Directory.CreateDirectory(Path.Combine(CrossPromotionCacher.CachePath, "sub"));
+            File.WriteAllBytes(Path.Combine(CrossPromotionCacher.CachePath, "sub", "a.mp4"), new byte[3]);
+            Assert.Equal(11, Cacher.GetTotalCacheSize());
         }
 
         [Fact]

@@ -119,14 +119,21 @@ namespace CrossPromotion.RewardedVideo.Caching
 
             try
             {
-                // Writes the whole body in one call; a failure part way can leave a partial file,
-                // which IsAssetCached would then count as cached.
+                // Writes the whole body in one call; a partial file left by a failure part way is
+                // deleted below, so IsAssetCached does not count it as cached.
                 File.WriteAllBytes(GetCachePathForUrl(url), www.bytes);
                 didCache = true;
             }
             catch
             {
-                // ignored
+                try
+                {
+                    File.Delete(GetCachePathForUrl(url));
+                }
+                catch
+                {
+                    // ignored
+                }
             }
         }
 

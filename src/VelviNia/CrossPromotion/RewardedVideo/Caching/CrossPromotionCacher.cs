@@ -255,8 +255,8 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
 
         public IEnumerator CacheAssetsForCrossPromotion(CrossPromotionAd crossPromotionAd)
         {
-            // Only LandscapeLeft counts as landscape; LandscapeRight and any other orientation
-            // fetch the portrait assets.
+            // LandscapeLeft and LandscapeRight fetch the landscape assets; any other orientation
+            // fetches the portrait assets.
             bool isLandscape = IsLandscape();
             if (isLandscape)
             {
@@ -297,12 +297,13 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
 
         private static bool IsLandscape()
         {
-            return Screen.orientation == ScreenOrientation.LandscapeLeft;
+            return Screen.orientation == ScreenOrientation.LandscapeLeft
+                   || Screen.orientation == ScreenOrientation.LandscapeRight;
         }
 
         private ScreenOrientation GetScreenOrientation()
         {
-            return Screen.orientation == ScreenOrientation.LandscapeLeft
+            return IsLandscape()
                 ? ScreenOrientation.LandscapeLeft
                 : ScreenOrientation.Portrait;
         }
@@ -343,8 +344,8 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
 
         bool ICrossPromotionCacher.IsCrossPromotionCached(CrossPromotionAd crossPromotion)
         {
-            // Unlike the caching code, this accepts LandscapeRight and PortraitUpsideDown; other
-            // values such as auto-rotation return false.
+            // Values other than the four orientations, such as auto-rotation, return false, though
+            // the caching code fetches the portrait assets for them.
             return IsCrossPromotionCachedForOrientation(crossPromotion, Screen.orientation);
         }
         
@@ -500,9 +501,13 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
         int ICrossPromotionCacher.GetTotalCacheSize()
         {
             int totalCachSize = 0;
-            // Looks only at the top level of CachePath and throws if the folder does not exist;
+            // Counts the files in subfolders too, and nothing when the folder does not exist yet;
             // the int total can overflow with large caches.
-            var files = Directory.GetFiles(CachePath);
+            if (!Directory.Exists(CachePath))
+            {
+                return 0;
+            }
+            var files = Directory.GetFiles(CachePath, "*", SearchOption.AllDirectories);
             foreach (var file in files)
             {
                 var info = new FileInfo(file);
