@@ -44,12 +44,12 @@ namespace VelviNia.CrossPromotion.RewardedVideo
         {
             // The list counts as looped only when the new ad is the first one and the previous one
             // was past it, e.g. previous 3, new 0; previous 0 or -1 does not count.
-            if (IsPreviousVideoFirstVideo() || !IsAdIndexDefault(adIndex))
+            if (IsPreviousVideoFirstVideo() || !IsAdIndexFirstVideo(adIndex))
                 return;
             ResetTimeStamp(true);
         }
 
-        private static bool IsAdIndexDefault(int adIndex)
+        private static bool IsAdIndexFirstVideo(int adIndex)
         {
             const int FIRST_VIDEO = 0;
             return adIndex == FIRST_VIDEO;
@@ -86,10 +86,9 @@ namespace VelviNia.CrossPromotion.RewardedVideo
             ResetTimeStamp(false);
         }
 
-        private float GetTimeLeftInTimeStamp()
+        private int GetTimeLeftInTimeStamp()
         {
-            int timeLeft = timingManager.GetTimeLeftInSeconds(TIME_STAMP_KEY);
-            return timeLeft;
+            return timingManager.GetTimeLeftInSeconds(TIME_STAMP_KEY);
         }
 
         public void ResetVideoIndex()

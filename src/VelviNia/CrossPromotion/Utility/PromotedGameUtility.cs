@@ -51,9 +51,7 @@ namespace VelviNia.CrossPromotion.Utility
 
         public static string GetCampaignContext()
         {
-            var bundleIdentifier = SystemInfoHelper.BundleIdentifier;
-            var campaignContext = FormatCampaignContext(bundleIdentifier);
-            return campaignContext;
+            return FormatCampaignContext(SystemInfoHelper.BundleIdentifier);
         }
 
         /// <summary>

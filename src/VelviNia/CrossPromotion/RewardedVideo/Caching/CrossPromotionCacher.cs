@@ -22,9 +22,8 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
         {
             get
             {
-                string tilesPath = Path.Combine(Application.persistentDataPath, "CrossPromotionCache");
-                string tilesCachePath = Path.Combine(tilesPath, "V" + VERSION);
-                return tilesCachePath;
+                string cacheRootPath = Path.Combine(Application.persistentDataPath, "CrossPromotionCache");
+                return Path.Combine(cacheRootPath, "V" + VERSION);
             }
         }
         
@@ -500,7 +499,7 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
 
         int ICrossPromotionCacher.GetTotalCacheSize()
         {
-            int totalCachSize = 0;
+            int totalCacheSize = 0;
             // Counts the files in subfolders too, and nothing when the folder does not exist yet;
             // the int total can overflow with large caches.
             if (!Directory.Exists(CachePath))
@@ -511,9 +510,9 @@ namespace VelviNia.CrossPromotion.RewardedVideo.Caching
             foreach (var file in files)
             {
                 var info = new FileInfo(file);
-                totalCachSize += (int)info.Length;
+                totalCacheSize += (int)info.Length;
             }
-            return totalCachSize;
+            return totalCacheSize;
         }
     }
 }
