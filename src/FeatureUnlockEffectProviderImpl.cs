@@ -24,14 +24,14 @@ public class FeatureUnlockEffectProviderImpl : IFeatureUnlockEffectDataProvider
 			GameFeaturesManager.GetUnlockLevelForGameFeature(FeatureType.SocialChallenge)
 		};
 
-		LevelRushConfig LevelRushConfig = configurationManager.Config.LevelRushConfig;
+		LevelRushConfig levelRushConfig = configurationManager.Config.LevelRushConfig;
 		// Trigger levels are appended only when the config flag is set; otherwise the list holds
 		// exactly the four feature levels.
-		if (LevelRushConfig.UseTriggerLevels)
+		if (levelRushConfig.UseTriggerLevels)
 		{
-			for (int i = 0; i < LevelRushConfig.TriggerLevels.Count; i++)
+			for (int i = 0; i < levelRushConfig.TriggerLevels.Count; i++)
 			{
-				levelHumanNumbers.Add(LevelRushConfig.TriggerLevels[i]);
+				levelHumanNumbers.Add(levelRushConfig.TriggerLevels[i]);
 			}
 		}
 

@@ -31,13 +31,12 @@ public class GoalHitBusyBeeByOtherBusyBee : LevelGoalBase
 			// Lerping from the current colour eases in; t = 1 reaches white.
 			shimmer.Color = Color.Lerp(shimmer.Color, Color.white, t);
 		});
-		List<IEnumerator> defferdList = new List<IEnumerator>();
-		Renderer[] array = objectsToAnimate;
-		foreach (Renderer targetRenderer in array)
+		List<IEnumerator> deferredList = new List<IEnumerator>();
+		foreach (Renderer targetRenderer in objectsToAnimate)
 		{
 			// Pops from double size back to current scale, e.g. 2 → 1.
-			defferdList.Add(FiberAnimation.ScaleTransform(targetRenderer.transform, targetRenderer.transform.localScale * 2f, targetRenderer.transform.localScale, Director.CurvesDatabase.wobblyButtonPress, 0.6f));
+			deferredList.Add(FiberAnimation.ScaleTransform(targetRenderer.transform, targetRenderer.transform.localScale * 2f, targetRenderer.transform.localScale, Director.CurvesDatabase.wobblyButtonPress, 0.6f));
 		}
-		yield return FiberHelper.RunParallel(defferdList.ToArray());
+		yield return FiberHelper.RunParallel(deferredList.ToArray());
 	}
 }

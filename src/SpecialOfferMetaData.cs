@@ -108,9 +108,9 @@ public class SpecialOfferMetaData : FeatureMetaData
     /// </summary>
     public int GetCoinCost() 
     {
-		int coinCoinCost = -1; 
-		int.TryParse (PurchaseCode, out coinCoinCost);
-		return coinCoinCost;
+		int coinCost = -1; 
+		int.TryParse (PurchaseCode, out coinCost);
+		return coinCost;
 	}
 }
 

@@ -16,15 +16,15 @@ namespace VelviNia.LoyaltyCard.Controllers
 	{
 		private readonly ILoyaltyCard loyaltyCard;
 		private readonly List <ItemAmount> offerItems;
-		private readonly ILoyaltyCardItemsProvider loyaltiCardItemsProvider;
+		private readonly ILoyaltyCardItemsProvider loyaltyCardItemsProvider;
 		private LoyaltyCardView view;
 
 
-		public CardAddStampController (ILoyaltyCard loyaltyCard, List <ItemAmount> offerItems, ILoyaltyCardItemsProvider loyaltiCardItemsProvider)
+		public CardAddStampController (ILoyaltyCard loyaltyCard, List <ItemAmount> offerItems, ILoyaltyCardItemsProvider loyaltyCardItemsProvider)
 		{
 			this.loyaltyCard = loyaltyCard;
 			this.offerItems = offerItems;
-			this.loyaltiCardItemsProvider = loyaltiCardItemsProvider;
+			this.loyaltyCardItemsProvider = loyaltyCardItemsProvider;
 		}
 
 
@@ -37,7 +37,7 @@ namespace VelviNia.LoyaltyCard.Controllers
 			// Items are granted before the view opens, so they are kept even if the player closes
 			// without claiming.
 			if (loyaltyCard.IsCardFull ()) {
-				loyaltiCardItemsProvider.GiveItemsToPlayer (offerItems);
+				loyaltyCardItemsProvider.GiveItemsToPlayer (offerItems);
 			}
 
 			var viewState = UIViewManager.Instance.ShowView <LoyaltyCardView> ();

@@ -11,7 +11,7 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
     {
         public BasicPurchaseSessionIdEvent(SpecialOffersManager specialOffersManager, FeatureData featureData, string specialOfferPurchaseSessionId, string purchaseSessionId) : base(specialOffersManager, featureData, specialOfferPurchaseSessionId)
         {
-            this.PurchaseSessionId = (OptionalParam<string>) purchaseSessionId;
+            this.PurchaseSessionId = purchaseSessionId;
         }
 
         private OptionalParam<string> PurchaseSessionId { get; set; }

@@ -17,30 +17,30 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
         /// </summary>
         public BasicSpecialOfferEvent(SpecialOffersManager specialOffersManager, FeatureData featureData) : base(ExtensionMethods.GetFeatureTypeCustomData<FeatureInstanceCustomData, SpecialOfferMetaData, SpecialOfferCustomData>(specialOffersManager).GlobalCooldownTimestamp)
         {
-            SpecialOfferMetaData valueOrDefault = ExtensionMethods.GetMetaData<FeatureInstanceCustomData, SpecialOfferMetaData, SpecialOfferCustomData>(featureData, specialOffersManager);
-            this.SpecialOfferId = (RequiredParam<string>) valueOrDefault.ID;
-            this.FeatureInstanceId = (RequiredParam<string>) featureData.Id;
-            this.StartAt = (RequiredParam<DateTime>) DateTimeExtensions.ToDateTimeFromEpoch(featureData.StartUnixTime);
+            SpecialOfferMetaData metaData = ExtensionMethods.GetMetaData<FeatureInstanceCustomData, SpecialOfferMetaData, SpecialOfferCustomData>(featureData, specialOffersManager);
+            this.SpecialOfferId = metaData.ID;
+            this.FeatureInstanceId = featureData.Id;
+            this.StartAt = DateTimeExtensions.ToDateTimeFromEpoch(featureData.StartUnixTime);
             // End uses CorrectedEndUnixTime; both times are converted from Unix epoch values to
             // DateTime.
-            this.EndAt = (RequiredParam<DateTime>) DateTimeExtensions.ToDateTimeFromEpoch(featureData.CorrectedEndUnixTime);
-            this.MaxDuration = (RequiredParam<int>) featureData.MaxDuration;
-            this.MinDuration = (RequiredParam<int>) featureData.MinDuration;
-            this.PurchaseCode = (RequiredParam<string>) valueOrDefault.GetIAPId();
-            this.UsesGlobalCooldown = (RequiredParam<bool>) valueOrDefault.UsesGlobalCooldown;
-            this.RequiredLevel = (RequiredParam<int>) valueOrDefault.RequiredLevel;
+            this.EndAt = DateTimeExtensions.ToDateTimeFromEpoch(featureData.CorrectedEndUnixTime);
+            this.MaxDuration = featureData.MaxDuration;
+            this.MinDuration = featureData.MinDuration;
+            this.PurchaseCode = metaData.GetIAPId();
+            this.UsesGlobalCooldown = metaData.UsesGlobalCooldown;
+            this.RequiredLevel = metaData.RequiredLevel;
             // Sent as the enum member name, so renaming a member changes the reported value.
-            this.PurchaseType = (RequiredParam<string>) valueOrDefault.PurchaseType.ToString();
-            this.DisplayName = (RequiredParam<string>) valueOrDefault.DisplayName;
-            this.PurchaseCodeOldPrice = (RequiredParam<string>) valueOrDefault.GetIAPIdOldPrice();
-            this.OfferPercentage = (RequiredParam<int>) valueOrDefault.OfferPercentage;
-            this.HideTimer = (RequiredParam<bool>) valueOrDefault.HideTimer;
-            this.IsActive = (RequiredParam<bool>) valueOrDefault.IsActive;
+            this.PurchaseType = metaData.PurchaseType.ToString();
+            this.DisplayName = metaData.DisplayName;
+            this.PurchaseCodeOldPrice = metaData.GetIAPIdOldPrice();
+            this.OfferPercentage = metaData.OfferPercentage;
+            this.HideTimer = metaData.HideTimer;
+            this.IsActive = metaData.IsActive;
             // The reward list is wrapped in an ItemPackage and JSON-encoded so all items travel as
             // one string field.
             ItemPackage itemPackage = new ItemPackage();
-            itemPackage.Items = valueOrDefault.Reward;
-            this.OfferRewardConfig = (RequiredParam<string>) JsonSerializer.Encode(itemPackage);
+            itemPackage.Items = metaData.Reward;
+            this.OfferRewardConfig = JsonSerializer.Encode(itemPackage);
         }
 
         private RequiredParam<string> SpecialOfferId { get; set; }

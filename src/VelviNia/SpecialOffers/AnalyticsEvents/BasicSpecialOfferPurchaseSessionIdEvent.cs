@@ -11,7 +11,7 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
     {
         public BasicSpecialOfferPurchaseSessionIdEvent(SpecialOffersManager specialOffersManager, FeatureData featureData, string specialOfferPurchaseSessionId) : base(specialOffersManager, featureData)
         {
-            this.SpecialOfferPurchaseSessionId = (RequiredParam<string>) specialOfferPurchaseSessionId;
+            this.SpecialOfferPurchaseSessionId = specialOfferPurchaseSessionId;
         }
 
         private RequiredParam<string> SpecialOfferPurchaseSessionId { get; set; }

@@ -11,7 +11,7 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
     {
         public BasicSpecialOfferShowViewEvent(SpecialOffersManager specialOffersManager, FeatureData featureData, SpecialOffersAnalytics.ShowViewReason showViewReason) : base(specialOffersManager, featureData)
         {
-            this.ShowViewReason = (RequiredParam<string>) showViewReason.ToString();
+            this.ShowViewReason = showViewReason.ToString();
         }
 
         private RequiredParam<string> ShowViewReason { get; set; }

@@ -9,7 +9,7 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
     {
         public GlobalCooldownTimestampEvent(int globalCoolDownTimeStamp)
         {
-            this.GlobalCooldownTimestamp = (RequiredParam<int>) globalCoolDownTimeStamp;
+            this.GlobalCooldownTimestamp = globalCoolDownTimeStamp;
         }
 
         private RequiredParam<int> GlobalCooldownTimestamp { get; set; }

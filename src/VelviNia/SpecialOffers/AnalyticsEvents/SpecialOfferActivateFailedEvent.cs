@@ -10,7 +10,7 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
         {
             // The reason is sent as the enum member name, so renaming a member changes the
             // reported values.
-            this.ActivateFailedReason = (RequiredParam<string>) activateFailedReason.ToString();
+            this.ActivateFailedReason = activateFailedReason.ToString();
         }
 
         private RequiredParam<string> ActivateFailedReason { get; set; }

@@ -12,8 +12,8 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
         /// </summary>
         public SpecialOfferDownloadViewFailedEvent(SpecialOffersManager specialOffersManager, FeatureData featureData, SpecialOffersAnalytics.DownloadFailedReason downloadFailedReason, string failedError = "") : base(specialOffersManager, featureData)
         {
-            this.DownloadFailedReason = (RequiredParam<string>) downloadFailedReason.ToString();
-            this.DownloadFailedError = (RequiredParam<string>) failedError;
+            this.DownloadFailedReason = downloadFailedReason.ToString();
+            this.DownloadFailedError = failedError;
         }
 
         private RequiredParam<string> DownloadFailedReason { get; set; }

@@ -13,8 +13,8 @@ namespace VelviNia.SpecialOffers.AnalyticsEvents
         public SpecialOfferShowViewFailedEvent(SpecialOffersManager specialOffersManager, FeatureData featureData, SpecialOffersAnalytics.ShowViewReason showViewReason, SpecialOffersAnalytics.ShowViewFailedReason showViewFailedReason, SpecialOffersAnalytics.DownloadFailedReason downloadFailedReason = SpecialOffersAnalytics.DownloadFailedReason.none) : base(specialOffersManager, featureData, showViewReason)
         {
             // Both reasons go out as enum member names.
-            this.ShowViewFailedReason = (RequiredParam<string>) showViewFailedReason.ToString();
-            this.DownloadFailedReason = (RequiredParam<string>) downloadFailedReason.ToString();
+            this.ShowViewFailedReason = showViewFailedReason.ToString();
+            this.DownloadFailedReason = downloadFailedReason.ToString();
         }
 
         private RequiredParam<string> ShowViewFailedReason { get; set; }
